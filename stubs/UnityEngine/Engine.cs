@@ -51,7 +51,7 @@ namespace UnityEngine
 		{
 			press = new Vector2(x, y);
 			Step();
-			release = press;
+			release = new Vector2(x, y);
 			Step();
 		}
 

@@ -46,8 +46,10 @@ namespace UnityEngine
 		public static void LoadLevel(int index) => Engine.pendingLevel = index;
 		public static void OpenURL(string url) => Engine.Say("opened " + url);
 
+		// Settings are written when the game quits, as the engine does.
 		public static void Quit()
 		{
+			PlayerPrefs.Save();
 			Engine.Quitting = true;
 			Engine.Say("quit");
 		}
