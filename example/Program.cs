@@ -12,9 +12,10 @@ public static class Program
 		string line;
 		while (!Engine.Quitting && (line = Console.ReadLine()) != null)
 		{
+			// Text after # is a note.
 			try
 			{
-				Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+				Run(line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries));
 			}
 			catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
 			{
