@@ -31,8 +31,7 @@ public class PlayerPick : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		inTrigger = true;
-		// Only the last entered collider is remembered. Update acts on its tag every frame while
-		// inside.
+		// Only the last entered collider is remembered. Update acts on its tag once per entry.
 		object1=other.transform;
 
 	}
@@ -99,6 +98,7 @@ public class PlayerPick : MonoBehaviour {
 
 
 			}
+			inTrigger = false;
 		}
 
 	}

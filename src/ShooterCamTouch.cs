@@ -61,7 +61,7 @@ public class ShooterCamTouch : MonoBehaviour
 
 	
 	// Update is called once per frame
-	void FixedUpdate()
+	void Update()
 	{
 		if (Time.deltaTime == 0 || Time.timeScale == 0 || player == null) return;
 

@@ -16,6 +16,7 @@ public class GameTests
 		Engine.Said.Clear();
 		Engine.Touches.Clear();
 		Engine.Axes.Clear();
+		Engine.FixedStep = true;
 		Application.platform = RuntimePlatform.Android;
 		GameManagerz.Mission_Success = false;
 		Scenes.Start(prefs);
@@ -147,7 +148,7 @@ public class GameTests
 		Assert.True(PlayerPick.Gate_bool);
 		Assert.True(Find("ON_Screen1").gameObject.activeSelf);
 		Assert.False(Find("Off_Screen1").gameObject.activeSelf);
-		Assert.Contains("played gate open", Engine.Said);
+		Assert.Single(Engine.Said, "played gate open");
 		float z = Find("Barrier").rotation.z;
 		Assert.True(z < -0.0015f);
 		Frames(50);
@@ -155,6 +156,7 @@ public class GameTests
 		Assert.True(PlayerPick.Gate_bool2);
 		Assert.True(Find("ON_Screen2").gameObject.activeSelf);
 		Assert.False(Find("Off_Screen2").gameObject.activeSelf);
+		Assert.Equal(2, Engine.Said.Count(s => s == "played gate open"));
 	}
 
 	[Fact]
@@ -164,7 +166,7 @@ public class GameTests
 		Turn(10);
 		Frames(90);
 		Assert.True(GameManagerz.Mission_Success);
-		Assert.Contains("played pickup", Engine.Said);
+		Assert.Equal(2, Engine.Said.Count(s => s == "played pickup"));
 		Assert.NotEqual(new Vector3(4, 0, 32).ToString(), Find("Girl").position.ToString());
 	}
 
@@ -186,8 +188,7 @@ public class GameTests
 		Assert.InRange(Find("Camera").position.z, -1.9f, 0);
 		Walk(50);
 		Vector3 player = Find("Player").position, cam = Find("Camera").position;
-		// The camera moves in FixedUpdate, before the player's step of 0.12 in Update.
-		Assert.Equal(new Vector3(1.3f, 1.1f, player.z - 0.12f - 2.4f).ToString(), cam.ToString());
+		Assert.Equal(new Vector3(1.3f, 1.1f, player.z - 2.4f).ToString(), cam.ToString());
 		Assert.True(Find("AimTarget").position.z >= cam.z + 5);
 		Assert.Contains(GUI.Record, l => l.text == "reticle" && l.rect.x == 624 && l.rect.y == 344);
 		Application.platform = RuntimePlatform.WindowsEditor;
@@ -208,6 +209,15 @@ public class GameTests
 		Engine.Axes["Mouse Y"] = 1;
 		Frames(100);
 		Assert.Equal(-Math.Sin(40 * Math.PI / 180), Find("Camera").rotation.x, 4);
+		Application.platform = RuntimePlatform.Android;
+		// Touches that begin and end in frames without a fixed step still take and release the aim.
+		Engine.FixedStep = false;
+		Engine.Finger(4, TouchPhase.Began, 1000, 400);
+		Engine.Finger(4, TouchPhase.Ended, 1000, 400);
+		Engine.Finger(5, TouchPhase.Began, 1000, 400);
+		Engine.FixedStep = true;
+		Engine.Finger(5, TouchPhase.Moved, 1020, 400);
+		Assert.True(Find("Camera").rotation.y > 0);
 	}
 
 	[Fact]

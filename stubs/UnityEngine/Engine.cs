@@ -16,6 +16,9 @@ namespace UnityEngine
 		public static readonly Dictionary<string, float> Axes = new Dictionary<string, float>();
 		public static readonly List<string> Said = new List<string>();
 		public static bool Quitting;
+		// Whether frames run the fixed physics step (FixedUpdate and triggers); a real engine skips it in a frame shorter
+		// than the step.
+		public static bool FixedStep = true;
 		internal static int frame;
 		internal static int? pendingLevel;
 		internal static KeyCode? key;
@@ -74,12 +77,15 @@ namespace UnityEngine
 				behaviour.started = true;
 				Send(behaviour, "Start");
 			}
-			Broadcast("FixedUpdate");
-			var now = new HashSet<(Collider, Collider)>(from c in Live<CharacterController>() from t in Live<Collider>()
-				where t.isTrigger && c.Overlaps(t) select ((Collider)c, t));
-			foreach (var (a, b) in touching.Except(now).ToList()) Meet(a, b, "OnTriggerExit");
-			foreach (var (a, b) in now.Except(touching).ToList()) Meet(a, b, "OnTriggerEnter");
-			touching = now;
+			if (FixedStep)
+			{
+				Broadcast("FixedUpdate");
+				var now = new HashSet<(Collider, Collider)>(from c in Live<CharacterController>() from t in Live<Collider>()
+					where t.isTrigger && c.Overlaps(t) select ((Collider)c, t));
+				foreach (var (a, b) in touching.Except(now).ToList()) Meet(a, b, "OnTriggerExit");
+				foreach (var (a, b) in now.Except(touching).ToList()) Meet(a, b, "OnTriggerEnter");
+				touching = now;
+			}
 			Broadcast("Update");
 			foreach (var call in Invokes.Where(c => c.due <= Time.time).OrderBy(c => c.due).ToList())
 			{
