@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine's player loop: the host registers scenes and feeds input; each frame is a fixed step of
-// 0.02 s. Every effect that a real engine would show or play is printed as one line and kept in Said.
+// Stand-in for the Unity engine's player loop: the host registers scenes and feeds input; each frame is 0.02 s, with one
+// fixed step unless the host sets FixedStep off. Every effect that a real engine would show or play is printed as one
+// line and kept in Said.
 using System;
 using System.Collections;
 using System.Collections.Generic;
