@@ -39,7 +39,7 @@ public class ShooterCamTouch : MonoBehaviour
 	void Start()
 	{
 		//grab the LayerMask that corresponds to the player's layer
-		mask = (LayerMask) (1 << player.gameObject.layer);
+		mask = 1 << player.gameObject.layer;
 		//add the Ingore Raycast layer to it
 		mask |= (1 << LayerMask.NameToLayer("Ignore Raycast"));
 		//invert it  to get the mask to use for the camera collision ray cast
@@ -95,21 +95,11 @@ public class ShooterCamTouch : MonoBehaviour
 					{
 						if (Input.GetTouch(i).fingerId == int.Parse(rightFingerID))
 						{
-							float tempVert = 0.0f;
-							
 							// Lerp from zero scales the drag. At a 0.02 s step t is 0.6, so a
 							// 10-pixel move gives 6, which is clamped to 1 and turns 5.4 degrees.
-							tempVert = Mathf.Lerp(tempVert, Input.GetTouch(i).deltaPosition.y, Time.deltaTime * 30);
-							
-							float tempHor = 0.0f;
-							
-							tempHor = Mathf.Lerp(tempHor, Input.GetTouch(i).deltaPosition.x, Time.deltaTime * 30);
-							
-							
-							
 							// Current touch pos
-							rightVerticalInput = 1f * tempVert;
-							rightHorizontalInput = 1f * tempHor;
+							rightVerticalInput = Mathf.Lerp(0.0f, Input.GetTouch(i).deltaPosition.y, Time.deltaTime * 30);
+							rightHorizontalInput = Mathf.Lerp(0.0f, Input.GetTouch(i).deltaPosition.x, Time.deltaTime * 30);
 							
 							angleH += Mathf.Clamp(rightHorizontalInput, -1.0f, 1.0f) * horizontalAimingSpeed * Time.deltaTime;
 							angleV += Mathf.Clamp(rightVerticalInput, -1.0f, 1.0f) * verticalAimingSpeed * Time.deltaTime;
