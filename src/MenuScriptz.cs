@@ -77,11 +77,11 @@ public class MenuScriptz : MonoBehaviour {
 				GUI.Label (new Rect (Screen.width * 0.18f, Screen.height * 0.205f, Screen.width * 0.2f, Screen.height * 0.2f), 
 				           "Settings",mySkin.customStyles[15]);// Setting.
 				
-				string tmpSound = PlayerPrefs.GetString ("Music On");
+				string tmpMusic = PlayerPrefs.GetString ("Music On");
 				
 				// "Music On" is not set in Start, so any value other than "True" shows the
 				// music-off button.
-				if (tmpSound == "True") {
+				if (tmpMusic == "True") {
 					
 					if (GUI.Button (new Rect (Screen.width * 0.04f, Screen.height * 0.49f, Screen.width * 0.157f, Screen.height * 0.07f), 
 					                string.Empty, mySkin.customStyles [11])) {

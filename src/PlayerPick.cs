@@ -7,7 +7,7 @@ public class PlayerPick : MonoBehaviour {
 
 	public AudioClip Pickup_sound;
 	bool inTrigger = false; // Only picks up when inTrigger is true
-	private Transform object1;
+	private Transform triggerObject;
 	/// <summary>
 	/// Static so RightBarrier can read Gate_bool directly. Start clears both because static fields
 	/// keep their value across scene loads.
@@ -32,7 +32,7 @@ public class PlayerPick : MonoBehaviour {
 	{
 		inTrigger = true;
 		// Only the last entered collider is remembered. Update acts on its tag once per entry.
-		object1=other.transform;
+		triggerObject=other.transform;
 
 	}
 
@@ -45,7 +45,7 @@ public class PlayerPick : MonoBehaviour {
 	{
 		if (inTrigger)
 		{
-			switch (object1.tag)
+			switch (triggerObject.tag)
 			{
 				case "MainGate":
 					{
@@ -92,7 +92,7 @@ public class PlayerPick : MonoBehaviour {
 						
 						
 						// The box is removed so it cannot refill health again.
-						Destroy(object1.gameObject);
+						Destroy(triggerObject.gameObject);
 					}
 					break;
 

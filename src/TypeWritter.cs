@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TypeWritter : MonoBehaviour {
 	
-	private string msg01;
+	private string typedText;
 	private int pos;
 	public float currentTime;
 	public GUISkin guiSkin; // the guiSkin file
@@ -14,11 +14,11 @@ public class TypeWritter : MonoBehaviour {
         // Print the letters one by one
         if (Time.time >= currentTime + 0.05f)
         {
-            if (msg01 != output) // Continue until the output is fully typed
+            if (typedText != output) // Continue until the output is fully typed
             {
                 pos++;
                 currentTime = Time.time;
-                msg01 = output.Substring(0, pos);
+                typedText = output.Substring(0, pos);
             }
         }
     }
@@ -31,6 +31,6 @@ public class TypeWritter : MonoBehaviour {
 		guiSkin.customStyles[13].fontSize = Screen.width / 38;
 		guiSkin.customStyles[13].fixedWidth = Screen.width / 1.8f;
 		guiSkin.customStyles[13].fixedHeight =  Screen.width / 3f;
-		GUI.Label(new Rect(Screen.width * 0.18f, Screen.height * 0.205f, Screen.width * 0.2f, Screen.height * 0.2f), msg01, guiSkin.customStyles[13]);	
+		GUI.Label(new Rect(Screen.width * 0.18f, Screen.height * 0.205f, Screen.width * 0.2f, Screen.height * 0.2f), typedText, guiSkin.customStyles[13]);	
 	}
 }
